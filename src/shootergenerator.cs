@@ -52,9 +52,7 @@ public class shootergenerator : MonoBehaviour {
 					{
 					pointindicator[i] = true;
 					enemygeneratedforpoint = i;
-					// Quaternion built from Euler angles with w = 0 is not a rotation of those
-					// angles.
-					Instantiate (shooter, transform.position, new Quaternion (transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z, 0));
+					Instantiate (shooter, transform.position, transform.rotation);
 					counter += 1;
 					break;
 					}
