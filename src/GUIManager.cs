@@ -48,9 +48,6 @@ public class GUIManager : MonoBehaviour
 		// Resets time scale in case the previous scene was left paused.
 		Time.timeScale = 1f;
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
-		// Every scene load forces touch controls and writes Controls = 1, so a tilt choice only
-		// lasts until the next load.
-		OnTOuch ();
 	}
 
 	#region Initialization
@@ -510,6 +507,7 @@ public class GUIManager : MonoBehaviour
 		Time.timeScale = 1f;
 		// Build index 8 is treated as the last mission and returns to the menu.
 		if (Application.loadedLevel == 8) {
+			GameManager.Instance.mainstate = GameManager.MainStates.MENU;
 			Application.LoadLevel ("main menui");
 		} else {
 			GameManager.Instance.mainstate = GameManager.MainStates.GAME;
