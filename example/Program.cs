@@ -2,7 +2,6 @@
 // typed on standard input, a line each (see README). Unity itself is not here: stubs/UnityEngine.cs.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -31,7 +30,7 @@ public static class Program
 	public static void Start ()
 	{
 		Engine.Reset (BuildList, Layout);
-		Hidden<GameManager> ("GameManager").gameObject.SetActive (true);
+		new GameObject ("GameManager").AddComponent<GameManager> ();
 		var sound = Hidden<SoundManager> ("SoundManager");
 		sound.m1 = Sources (sound.gameObject, 2);
 		sound.s1 = Sources (sound.gameObject, 7);
