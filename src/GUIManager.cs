@@ -463,27 +463,27 @@ public class GUIManager : MonoBehaviour
 	{
 		Invoke("Add_Call_Admob",0.3f);
 		joystick.gameObject.GetComponent<CnControls.SimpleJoystick>().ResetVal ();
-		// Build index 3 is mission 1, so finishing index N unlocks lock level N-1, up to 6 at
-		// index 7.
+		// Build index 3 is mission 1, so finishing index N raises the lock level to at least N-1,
+		// up to 6 at index 7.
 		if (Application.loadedLevel == 3) {
-			PlayerPrefs.SetInt ("LockLevel", 2);
+			PlayerPrefs.SetInt ("LockLevel", Math.Max (PlayerPrefs.GetInt ("LockLevel", 1), 2));
 			unLock2.SetActive (false);
 		}
 		if (Application.loadedLevel == 4) {
-			PlayerPrefs.SetInt ("LockLevel", 3);
+			PlayerPrefs.SetInt ("LockLevel", Math.Max (PlayerPrefs.GetInt ("LockLevel", 1), 3));
 			unLock3.SetActive (false);
 		}
 		if (Application.loadedLevel == 5) {
-			PlayerPrefs.SetInt ("LockLevel", 4);
+			PlayerPrefs.SetInt ("LockLevel", Math.Max (PlayerPrefs.GetInt ("LockLevel", 1), 4));
 			unLock4.SetActive (false);
 		}
 		if (Application.loadedLevel == 6) {
-			PlayerPrefs.SetInt ("LockLevel", 5);
+			PlayerPrefs.SetInt ("LockLevel", Math.Max (PlayerPrefs.GetInt ("LockLevel", 1), 5));
 			unLock5.SetActive (false);
 
 		}
 		if (Application.loadedLevel == 7) {
-			PlayerPrefs.SetInt ("LockLevel", 6);
+			PlayerPrefs.SetInt ("LockLevel", Math.Max (PlayerPrefs.GetInt ("LockLevel", 1), 6));
 			unLock6.SetActive (false);
 		}
 		SoundManager.Instance.m1 [1].Pause ();

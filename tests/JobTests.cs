@@ -47,6 +47,9 @@ public class JobTests
 		Program.Start ();
 		Assert.False (Shown ("unLock2") || Shown ("unLock3"));
 		Assert.True (Shown ("unLock4"));
+		Run ("GUIManager.level1", "GUIManager.MissionComplete");
+		Program.Start ();
+		Assert.False (Shown ("unLock3"));
 	}
 
 	[Fact]
