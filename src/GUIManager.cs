@@ -89,32 +89,32 @@ public class GUIManager : MonoBehaviour
 	{
 
 		// Stores the next build index, so loading the slot starts the following scene. Example:
-		// saving in build index 3 stores 4, shown as "Mission 2".
-		PlayerPrefs.SetInt ("Slot1", Application.loadedLevel + 1);
+		// saving in build index 3 stores 4, shown as "Mission 2"; the last mission, 8, stores 8.
+		PlayerPrefs.SetInt ("Slot1", Math.Min (Application.loadedLevel + 1, 8));
 		SaveSlot1txt.text = "Mission " + (PlayerPrefs.GetInt ("Slot1") - 2);
 	}
 
 	public void SaveSlot2 ()
 	{
-		PlayerPrefs.SetInt ("Slot2", Application.loadedLevel + 1);
+		PlayerPrefs.SetInt ("Slot2", Math.Min (Application.loadedLevel + 1, 8));
 		SaveSlot2txt.text = "Mission " + (PlayerPrefs.GetInt ("Slot2") - 2);
 	}
 
 	public void SaveSlot3 ()
 	{
-		PlayerPrefs.SetInt ("Slot3", Application.loadedLevel + 1);
+		PlayerPrefs.SetInt ("Slot3", Math.Min (Application.loadedLevel + 1, 8));
 		SaveSlot3txt.text = "Mission " + (PlayerPrefs.GetInt ("Slot3") - 2);
 	}
 
 	public void SaveSlot4 ()
 	{
-		PlayerPrefs.SetInt ("Slot4", Application.loadedLevel + 1);
+		PlayerPrefs.SetInt ("Slot4", Math.Min (Application.loadedLevel + 1, 8));
 		SaveSlot4txt.text = "Mission " + (PlayerPrefs.GetInt ("Slot4") - 2);
 	}
 
 	public void SaveSlot5 ()
 	{
-		PlayerPrefs.SetInt ("Slot5", Application.loadedLevel + 1);
+		PlayerPrefs.SetInt ("Slot5", Math.Min (Application.loadedLevel + 1, 8));
 		SaveSlot5txt.text = "Mission " + (PlayerPrefs.GetInt ("Slot5") - 2);
 	}
 

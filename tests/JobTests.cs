@@ -115,6 +115,8 @@ public class JobTests
 		Assert.False (Shown ("SAvepanel"));
 		Run ("GUIManager.OnRestart", "GUIManager.OnSavePanel");
 		Assert.Equal ("Mission 2", Run ("GUIManager.SaveSlot1txt.text"));
+		Run ("Application.LoadLevel 8", "GUIManager.SaveSlot1");
+		Assert.Equal ("8", Run ("PlayerPrefs.GetInt Slot1"));
 	}
 
 	[Fact]
