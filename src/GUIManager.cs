@@ -618,7 +618,7 @@ public class GUIManager : MonoBehaviour
 			OnPause ();
 
 		} else if (Input.GetKeyDown (KeyCode.Escape) && GameManager.Instance.mainstate == GameManager.MainStates.OPTIONS) {
-			GameManager.Instance.mainstate = GameManager.MainStates.MENU;
+			BackTOMenu ();
 		} else if (Input.GetKeyDown (KeyCode.Escape) && GameManager.Instance.mainstate == GameManager.MainStates.LOAD) {
 			GameManager.Instance.mainstate = GameManager.MainStates.MENU;
 		}

@@ -67,6 +67,10 @@ public class JobTests
 		Run ("GUIManager.level1", "Escape");
 		Assert.Equal ("level 3 PAUSE", State ());
 		Assert.True (Shown ("pauseObj"));
+		Run ("GUIManager.OnOptions", "Escape");
+		Assert.Equal ("level 3 PAUSE", State ());
+		Assert.True (Shown ("pauseObj") && !Shown ("mainMenuObj"));
+		Assert.Equal ("False", Run ("GUIManager.Inoptions"));
 	}
 
 	[Fact]
