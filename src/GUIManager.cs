@@ -375,7 +375,7 @@ public class GUIManager : MonoBehaviour
 
 	public void OnQuitInGame ()
 	{
-		Invoke("Add_Call_Admob",0.8f);
+		Add_Call_Admob ();
 		SoundManager.Instance.m1 [1].Pause ();
 		SoundManager.Instance.m1 [0].Play ();
 		comingSoon.SetActive (false);
@@ -525,7 +525,7 @@ public class GUIManager : MonoBehaviour
 
 	public void OnPlayBtn ()
 	{
-		Invoke("Add_Call_Admob",0.3f);  
+		Add_Call_Admob ();
 		SoundManager.Instance.m1 [0].Pause ();
 		#region Ad
 
