@@ -462,7 +462,7 @@ public class GUIManager : MonoBehaviour
 	public void MissionComplete ()
 	{
 		Invoke("Add_Call_Admob",0.3f);
-		joystick.gameObject.GetComponent<CnControls.SimpleJoystick>().ResetVal ();
+		joystick.GetComponent<CnControls.SimpleJoystick>().ResetVal ();
 		// Build index 3 is mission 1, so finishing index N raises the lock level to at least N-1,
 		// up to 6 at index 7.
 		if (Application.loadedLevel == 3) {
