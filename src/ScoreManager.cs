@@ -21,8 +21,8 @@ public class ScoreManager : MonoBehaviour {
 	/// </summary>
 	public string GetTimeString(int timeTkn)
 	{
-		int currentMinutes = (int)timeTkn / 60;
-		int currentSeconds = (int)timeTkn %60;	
+		int currentMinutes = timeTkn / 60;
+		int currentSeconds = timeTkn %60;	
 		
 		if(currentSeconds<10 && currentMinutes <10)
 			timeString="0"+currentMinutes.ToString()+":0"+currentSeconds.ToString();
