@@ -5,7 +5,7 @@ public class shooter_enemy_AI : MonoBehaviour {
 	private Animator anim;
 	public float Timestep;
 	public float timer;
-	private int i = 0;
+	private int nextState = 0;
 	// Use this for initialization
 	void Start () {
 		anim = gameObject.GetComponent<Animator> ();
@@ -19,11 +19,11 @@ public class shooter_enemy_AI : MonoBehaviour {
 			{
 			timer = Timestep;
 			
-			anim.SetInteger("EnemState",i);
-			i++;
-			if(i== 6)
+			anim.SetInteger("EnemState",nextState);
+			nextState++;
+			if(nextState== 6)
 				{
-				i=0;
+				nextState=0;
 				}
 			}
 		timer -= Time.deltaTime;
