@@ -6,12 +6,12 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-/// <summary>The jobs of ../shared/JOBS.md, run through the example's layout and commands.</summary>
-public class JobTests
+/// <summary>The game run as the editor runs it: through the example's layout and commands.</summary>
+public class GameTests
 {
 	readonly StringWriter printed = new StringWriter ();
 
-	public JobTests ()
+	public GameTests ()
 	{
 		Console.SetOut (printed);
 		PlayerPrefs.DeleteAll ();
